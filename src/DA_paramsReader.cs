@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace pRatio
@@ -309,10 +310,9 @@ namespace pRatio
                                 case "peptide_mass_tolerance":
                                     try
                                     {
-                                        // Single.Parse uses the current culture, so on a system
-                                        // whose decimal separator is ',' a value like "2.5" fails
-                                        // or is read differently and the field keeps its default.
-                                        pd.peptide_mass_tolerance = Single.Parse(paramsVal);
+                                        // Params files use '.' as the decimal point whatever the
+                                        // machine's locale, so decimals parse in the invariant culture.
+                                        pd.peptide_mass_tolerance = Single.Parse(paramsVal, CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
@@ -344,7 +344,7 @@ namespace pRatio
                                 case "fragment_ion_tolerance":
                                     try
                                     {
-                                        pd.fragment_ion_tolerance = Single.Parse(paramsVal);
+                                        pd.fragment_ion_tolerance = Single.Parse(paramsVal, CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
@@ -521,7 +521,7 @@ namespace pRatio
                                 case "ion_cutoff_percentage":
                                     try
                                     {
-                                        pd.ion_cutoff_percentage = Single.Parse(paramsVal);
+                                        pd.ion_cutoff_percentage = Single.Parse(paramsVal, CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
@@ -549,8 +549,8 @@ namespace pRatio
                                         // min is written before max is parsed. If max fails to
                                         // parse or is absent, the range keeps the new min and the
                                         // old max (0 for a new range).
-                                        pd.protein_mass_filter.min = Single.Parse(data[0]);
-                                        pd.protein_mass_filter.max = Single.Parse(data[1]);
+                                        pd.protein_mass_filter.min = Single.Parse(data[0], CultureInfo.InvariantCulture);
+                                        pd.protein_mass_filter.max = Single.Parse(data[1], CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
@@ -571,7 +571,7 @@ namespace pRatio
                                 case "match_peak_tolerance":
                                     try
                                     {
-                                        pd.match_peak_tolerance = Single.Parse(paramsVal);
+                                        pd.match_peak_tolerance = Single.Parse(paramsVal, CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
@@ -601,8 +601,8 @@ namespace pRatio
                                         }
                                         // No check that min does not exceed max; the values are
                                         // stored as given.
-                                        pd.digest_mass_range.min = Single.Parse(data[0]);
-                                        pd.digest_mass_range.max = Single.Parse(data[1]);
+                                        pd.digest_mass_range.min = Single.Parse(data[0], CultureInfo.InvariantCulture);
+                                        pd.digest_mass_range.max = Single.Parse(data[1], CultureInfo.InvariantCulture);
                                     }
                                     catch{}
                                     break;
