@@ -294,12 +294,12 @@ namespace pRatio
                         {
                             // Everything after the first ';' is the trailing comment. With no ';'
                             // the whole remainder is the value, so a value can never contain ';'.
-                            string[] paramsEntry1 = Regex.Split(paramsEntry[1], @";");
-                            string paramsRes = paramsEntry[0].Trim();
-                            string paramsVal = paramsEntry1[0].Trim();
+                            string[] valueAndComment = Regex.Split(paramsEntry[1], @";");
+                            string paramsKey = paramsEntry[0].Trim();
+                            string paramsVal = valueAndComment[0].Trim();
                             // Keys are matched exactly and case-sensitively after trimming;
                             // unknown keys fall through to default and are ignored.
-                            switch (paramsRes)
+                            switch (paramsKey)
                             {
                                 case "first_database_name":
                                     pd.first_database_name = paramsVal;
